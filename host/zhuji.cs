@@ -68,6 +68,7 @@ public static class zhuji
             mg.ziyuan[i] = new GameObject("qipao" + i);//气泡预制体，6 也是选项按钮
             new GameObject("Text").AddComponent<Text>().transform.SetParent(mg.ziyuan[i].transform);
         }
+        mg.ziyuan[6].AddComponent<xuanzheanniu>();
         mg.canavs = new GameObject("canavs");
         mg.fujiedian = new GameObject("fujiedian");
         mg.fujiedian.SetActive(false);
@@ -128,7 +129,11 @@ public static class zhuji
         {
             dianji(mg.klicklinyouxi);
         }
-        else if (hang == "menu" || hang == "start" || hang == "back")
+        else if (hang == "choose" && !loading && mg.fujiedian.activeSelf && mg.fujiedian.transform.childCount > 0)
+        {
+            dianji(mg.fujiedian.transform.GetChild(0).GetComponent<xuanzheanniu>().OnClick);
+        }
+        else if (hang == "menu" || hang == "start" || hang == "back" || hang == "choose")
         {
             return "这个按钮不在屏幕上：" + hang;
         }

@@ -123,4 +123,29 @@ public class hhTests
         Assert.Equal(new[] { 520f, 315f, 110f }, zijiedian(MG.Instance.canavs).Select(t => t.position.y));
         Assert.Equal(-150f, zijiedian(MG.Instance.canavs)[0].position.x);
     }
+
+    [Fact]
+    public void ChoosingShowsThePlayersRowAndTheStoryGoesOn()
+    {
+        Assert.StartsWith("这个按钮不在屏幕上", zhuji.zhixing("choose"));
+        dian(4);
+        zhuji.zhixing("choose");
+        Assert.Equal("你是谁？我根本不认识你！", wenzi(zijiedian(MG.Instance.canavs).Last()));
+        Assert.Empty(zijiedian(MG.Instance.fujiedian));
+        Assert.False(MG.Instance.fujiedian.activeSelf);
+        dian(1);
+        Assert.Equal("爸，你是不是傻了？我是你女儿呀！", wenzi(zijiedian(MG.Instance.canavs).Last()));
+    }
+
+    [Fact]
+    public void AWholePlayReachesGameOverWithEveryRowShown()
+    {
+        for (int i = 0; i < 1000 && !MG.Instance.gameover.activeSelf; i++)
+        {
+            if (MG.Instance.fujiedian.activeSelf) zhuji.zhixing("choose");
+            else dian(1);
+        }
+        Assert.Equal(255, zijiedian(MG.Instance.canavs).Length);
+        Assert.Equal(MG.Instance.wenziKuangtext3[254, 1], wenzi(zijiedian(MG.Instance.canavs).Last()));
+    }
 }
