@@ -21,8 +21,11 @@ public class loadingshengyin : MonoBehaviour
         }
 
         gameObject.GetComponent<AudioSource>().mute = false;
-        // Play is called every frame until then, so the clip restarts each frame.
-        gameObject.GetComponent<AudioSource>().Play();
+        // Play only when the clip is not playing yet, so it is not restarted each frame.
+        if (!gameObject.GetComponent<AudioSource>().isPlaying)
+        {
+            gameObject.GetComponent<AudioSource>().Play();
+        }
             Debug.Log("声音管用了");
     }
 }

@@ -14,9 +14,8 @@ public class longghukongzhi : MonoBehaviour
     void Update()
     {
         restTimer5 = restTimer5+Time.deltaTime;
-        // The 0.1 second window makes Play fire on the frames that fall inside it. One or more
-        // calls at launch are possible, or none if a single frame spans the whole window.
-        if (restTimer5 > 2 && restTimer5<2.1)
+        // Play fires once, on the frame that crosses the two second mark.
+        if (restTimer5 > 2 && restTimer5 - Time.deltaTime <= 2)
         {
             gameObject.GetComponent<UnityArmatureComponent>().animation.Play("newAnimation");
             Debug.Log("wozhixinglema");

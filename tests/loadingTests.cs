@@ -54,6 +54,7 @@ public class loadingTests
         zhuji.zhixing("wait 1");
         Assert.False(zhuji.yinyue.mute);
         Assert.True(zhuji.yinyue.isPlaying);
+        Assert.True(zhuji.yinyue.time > 0.9f);
     }
 
     [Fact]
