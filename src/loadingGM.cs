@@ -24,7 +24,7 @@ public class loadingGM : MonoBehaviour
         // Builds the tween that OnClick drives with DOPlayForward and DOPlayBackwards.
         // SetAutoKill(false) keeps it alive after finishing so it can be replayed, and Pause stops
         // it from running at launch.
-        var t = panelTransform.DOLocalMove(new Vector3(0,-191, 0), 0.1f).SetAutoKill(false).Pause();
+        panelTransform.DOLocalMove(new Vector3(0,-191, 0), 0.1f).SetAutoKill(false).Pause();
     }
 
     // Update is called once per frame
