@@ -25,10 +25,10 @@ public class MG : MonoBehaviour
     public float restTime;
     public float restTimer;
     private Transform duihuakuangJiedian;
-    private Transform xuanzheanniuiedian;
+    private Transform xuanzheanniujiedian;
     private Transform qitarenwufujiedian;
 
-    private Vector3 newVevtor;
+    private Vector3 newVector;
 
     public bool shujusuoyinBool;
     public int xuliehao;
@@ -414,7 +414,7 @@ public class MG : MonoBehaviour
     {
 
         duihuakuangJiedian = canavs.transform;//获取到transform变量，需要的时候可以使用
-        xuanzheanniuiedian = fujiedian.transform;
+        xuanzheanniujiedian = fujiedian.transform;
         qitarenwufujiedian = qitarenwufujiedinob.transform;
         Chushishulie();
 
@@ -515,38 +515,38 @@ public class MG : MonoBehaviour
         // prefabs, and 2 to 5 also add a portrait. Code 6 uses prefab 7 and anything else uses
         // prefab 6, which is also the choice-button prefab, so ziyuan needs at least eight
         // entries.
-        int aa = int.Parse(wenziKuangtext3[wenzixuliehao, 0]);//读剧情表的说话人类型
+        int shuohuarenleixing = int.Parse(wenziKuangtext3[wenzixuliehao, 0]);//读剧情表的说话人类型
         /*对面气泡*/
-        if (aa == 0)
+        if (shuohuarenleixing == 0)
         {
             qipaowenzikuangleixing = 0;//文本框类型
         }
-        else if (aa == 1)
+        else if (shuohuarenleixing == 1)
         {
             qipaowenzikuangleixing = 1;//文本框类型
         }
-        else if (aa == 2)
+        else if (shuohuarenleixing == 2)
         {
             qipaowenzikuangleixing = 2;//文本框类型
-            chuangjianqitarenwu(aa);
+            chuangjianqitarenwu(shuohuarenleixing);
         }
 
-        else if (aa == 3)
+        else if (shuohuarenleixing == 3)
         {
             qipaowenzikuangleixing = 3;//文本框类型
-            chuangjianqitarenwu(aa);
+            chuangjianqitarenwu(shuohuarenleixing);
         }
-        else if (aa == 4)
+        else if (shuohuarenleixing == 4)
         {
             qipaowenzikuangleixing = 4;//文本框类型
-            chuangjianqitarenwu(aa);
+            chuangjianqitarenwu(shuohuarenleixing);
         }
-        else if (aa == 5)
+        else if (shuohuarenleixing == 5)
         {
             qipaowenzikuangleixing = 5;//文本框类型
-            chuangjianqitarenwu(aa);
+            chuangjianqitarenwu(shuohuarenleixing);
         }
-        else if (aa == 6)
+        else if (shuohuarenleixing == 6)
         {
             /*我自己的*/
             qipaowenzikuangleixing = 7;//文本框类型
@@ -590,16 +590,16 @@ public class MG : MonoBehaviour
         }
     }
     /*创建选择气泡*/
-    private void chuangjianbtn(int fx)
+    private void chuangjianbtn(int xuanzhehang)
     {
         // A value of 1 in column 0 gives one button labelled from column 1. Any other value gives
         // two buttons labelled from columns 1 and 2.
-        xuliehao2 = int.Parse(xuanzheqipaoshuzhu[fx, 0]);//创建选项
+        xuliehao2 = int.Parse(xuanzheqipaoshuzhu[xuanzhehang, 0]);//创建选项
         if (xuliehao2 == 1)
         {
             GameObject go1 = Instantiate(ziyuan[6], new Vector3(0, 0, 0), Quaternion.identity);
-            go1.transform.Find("Text").GetComponent<Text>().text = xuanzheqipaoshuzhu[fx, 1];
-            go1.transform.SetParent(xuanzheanniuiedian);
+            go1.transform.Find("Text").GetComponent<Text>().text = xuanzheqipaoshuzhu[xuanzhehang, 1];
+            go1.transform.SetParent(xuanzheanniujiedian);
             Vector2 shuxia = this.transform.position;
             shuxia.y = -350;
             shuxia.x = -120;
@@ -610,10 +610,10 @@ public class MG : MonoBehaviour
         {
             GameObject go2 = Instantiate(ziyuan[6], new Vector3(0, 0, 0), Quaternion.identity);
             GameObject go3 = Instantiate(ziyuan[6], new Vector3(0, 0, 0), Quaternion.identity);
-            go2.transform.Find("Text").GetComponent<Text>().text = xuanzheqipaoshuzhu[fx, 1];
-            go3.transform.Find("Text").GetComponent<Text>().text = xuanzheqipaoshuzhu[fx, 2];
-            go2.transform.SetParent(xuanzheanniuiedian);
-            go3.transform.SetParent(xuanzheanniuiedian);
+            go2.transform.Find("Text").GetComponent<Text>().text = xuanzheqipaoshuzhu[xuanzhehang, 1];
+            go3.transform.Find("Text").GetComponent<Text>().text = xuanzheqipaoshuzhu[xuanzhehang, 2];
+            go2.transform.SetParent(xuanzheanniujiedian);
+            go3.transform.SetParent(xuanzheanniujiedian);
             Vector2 shuxia = this.transform.position;
             shuxia.y = -300;
             shuxia.x = -200;
@@ -625,12 +625,12 @@ public class MG : MonoBehaviour
         }
     }
     /*发新气泡后的位置*/
-    public void xindeqipaoweizhi(int fl)
+    public void xindeqipaoweizhi(int shangyigeshu)
     {
         // A value of 2 lifts the stack by two 205-unit slots, and anything else by one. With three
-        // bubbles and fl 1, y is 315, 110 and -95. With fl 2, each is 205 higher. The spacing here
+        // bubbles and shangyigeshu 1, y is 315, 110 and -95. With shangyigeshu 2, each is 205 higher. The spacing here
         // is 205, against 170 in shuiedeweizhi.
-        if (fl == 2)
+        if (shangyigeshu == 2)
         {
             Vector2 wuxian = this.transform.position;
             for (int i = 0; i < xuliehao; i++)
@@ -662,13 +662,13 @@ public class MG : MonoBehaviour
         wenziKuang = new List<GameObject>();//一个总类，为用来管控聊天类型的列表
     }
     /*创建特殊人物*/
-    public void chuangjianqitarenwu(int aa)
+    public void chuangjianqitarenwu(int shuohuarenleixing)
     {
         goqitarenwu = Instantiate(qitarenwu, new Vector3(0, 0, 0), Quaternion.identity);
         // The speaker code is appended to the sprite name, so code 3 loads "pic_renwu_dashu3" from
         // a Resources folder. "as Sprite" yields null if it is not found. The child path
         // zhezhap/image must exist.
-        goqitarenwu.transform.Find("zhezhap").Find("image").GetComponent<Image>().sprite = Resources.Load("pic_renwu_dashu" + aa, typeof(Sprite)) as Sprite;
+        goqitarenwu.transform.Find("zhezhap").Find("image").GetComponent<Image>().sprite = Resources.Load("pic_renwu_dashu" + shuohuarenleixing, typeof(Sprite)) as Sprite;
         goqitarenwu.transform.SetParent(qitarenwufujiedian);
         Vector2 shuxi2 = this.transform.position;
         shuxi2.y = 312;
