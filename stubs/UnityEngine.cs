@@ -260,14 +260,14 @@ namespace UnityEngine
     {
         public bool mute;
         public bool isPlaying { get; private set; }
-        float kaishi;
-        // 放到第几秒，Play 从头放
-        public float time => isPlaying ? Time.time - kaishi : 0;
+        float startTime;
+        // Seconds into the clip; Play starts it from the beginning.
+        public float time => isPlaying ? Time.time - startTime : 0;
 
         public void Play()
         {
             isPlaying = true;
-            kaishi = Time.time;
+            startTime = Time.time;
         }
     }
 
